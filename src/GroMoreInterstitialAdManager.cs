@@ -2,7 +2,6 @@ using System;
 using AnyThinkAds.ThirdParty.LitJson;
 using AnyThinkAds.Api;
 using UnityEngine;
-using UnityEngine.UI;
 
 
 /// <summary>

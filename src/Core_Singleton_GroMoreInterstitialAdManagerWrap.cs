@@ -1,0 +1,30 @@
+using System;
+using LuaInterface;
+
+public class Core_Singleton_GroMoreInterstitialAdManagerWrap
+{
+	public static void Register(LuaState L)
+	{
+		// The base class of GroMoreInterstitialAdManagerWrap: Instance() gives Lua the singleton whose listener is set.
+		L.BeginClass(typeof(Core.Singleton<GroMoreInterstitialAdManager>), typeof(System.Object), "Singleton_GroMoreInterstitialAdManager");
+		L.RegFunction("Instance", Instance);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.EndClass();
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	static int Instance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			GroMoreInterstitialAdManager o = Core.Singleton<GroMoreInterstitialAdManager>.Instance();
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+}
