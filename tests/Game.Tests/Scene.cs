@@ -37,16 +37,21 @@ static class Scene
         Assert.True(done(), "not done after " + maxFrames + " frames");
     }
 
+    private static string TempFolder()
+    {
+        return Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+    }
+
     public static string FreshDataPath()
     {
-        string path = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        string path = TempFolder();
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", path);
         return path;
     }
 
     public static string WriteFile(string text, string name = "main.lua")
     {
-        string path = Path.Combine(FreshDataPath(), name);
+        string path = Path.Combine(TempFolder(), name);
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         File.WriteAllText(path, text);
         return path;
