@@ -23,7 +23,7 @@ namespace Core
         /// Runs once, on the instance that Instance() made; subclasses register their listeners
         /// here and return base.Initialize.
         /// </summary>
-        protected virtual bool Initialize(T m_instance)
+        protected virtual bool Initialize(T instance)
         {
             return true;
         }

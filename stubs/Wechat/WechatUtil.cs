@@ -11,7 +11,7 @@ namespace com.u3d.plugins
 {
     public static class WechatUtil
     {
-        private static string appId, objectName, onResp, onReq, onPayResp;
+        private static string appId, objectName, onResp, onPayResp;
 
         /// <summary>Each call the plugin got, as "Name arg1 arg2 …".</summary>
         public static readonly List<string> calls = new List<string>();
@@ -43,7 +43,6 @@ namespace com.u3d.plugins
             appId = wechatAppId;
             objectName = messageObject;
             onResp = respMethod;
-            onReq = reqMethod;
             onPayResp = payRespMethod;
         }
 
