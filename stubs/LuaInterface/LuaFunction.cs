@@ -35,15 +35,20 @@ namespace LuaInterface
         {
             Lua lua = state.lua;
             int top = lua.GetTop();
-            Push(lua);
-            foreach (object arg in args)
+            try
             {
-                ToLua.Push(lua.Handle, arg);
+                Push(lua);
+                foreach (object arg in args)
+                {
+                    ToLua.Push(lua.Handle, arg);
+                }
+                state.Call(args.Length, type == null ? 0 : 1);
+                return type == null ? null : ToLua.ToVar(lua.Handle, -1, type);
             }
-            state.Call(args.Length, type == null ? 0 : 1);
-            object result = type == null ? null : ToLua.ToVar(lua.Handle, -1, type);
-            lua.SetTop(top);
-            return result;
+            finally
+            {
+                lua.SetTop(top);
+            }
         }
 
         /// <summary>A delegate of type that calls this function; its Lua error is logged.</summary>
