@@ -69,16 +69,15 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
         {
             Debug.Log("Developer callback onInterstitialAdClick :" + placementId + "->"
                       + JsonMapper.ToJson(callbackInfo.toDictionary()));
-            // The null check runs on the SDK thread, but the action is read again inside the
-            // posted task. If a handler is cleared in between, the posted call would hit a null
-            // delegate.
+            // The null check runs on the SDK thread, and the action is read again inside the
+            // posted task, so a handler cleared in between is skipped there.
             if (groMoreInterstitialAdManager.m_onInterstitialAdClick != null)
             {
                 // The callback info is turned into JSON text, so game code receives only strings
                 // and never holds SDK objects.
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdClick(placementId,
+                    groMoreInterstitialAdManager.m_onInterstitialAdClick?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -93,7 +92,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdClose(placementId,
+                    groMoreInterstitialAdManager.m_onInterstitialAdClose?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -108,7 +107,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdEndPlayingVideo(placementId,
+                    groMoreInterstitialAdManager.m_onInterstitialAdEndPlayingVideo?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -127,7 +126,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdFailedToPlayVideo(placementId,
+                    groMoreInterstitialAdManager.m_onInterstitialAdFailedToPlayVideo?.Invoke(placementId,
                         code, message);
                 });
             }
@@ -140,7 +139,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdLoad(placementId);
+                    groMoreInterstitialAdManager.m_onInterstitialAdLoad?.Invoke(placementId);
                 });
             }
         }
@@ -153,7 +152,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdLoadFail(placementId, code,
+                    groMoreInterstitialAdManager.m_onInterstitialAdLoadFail?.Invoke(placementId, code,
                         message);
                 });
             }
@@ -167,7 +166,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdShow(placementId,
+                    groMoreInterstitialAdManager.m_onInterstitialAdShow?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -182,7 +181,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdStartPlayingVideo(placementId,
+                    groMoreInterstitialAdManager.m_onInterstitialAdStartPlayingVideo?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -195,7 +194,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_onInterstitialAdFailedToShow(placementId);
+                    groMoreInterstitialAdManager.m_onInterstitialAdFailedToShow?.Invoke(placementId);
                 });
             }
         }
@@ -212,7 +211,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_startLoadingADSource(placementId,
+                    groMoreInterstitialAdManager.m_startLoadingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -226,7 +225,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_finishLoadingADSource(placementId,
+                    groMoreInterstitialAdManager.m_finishLoadingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -242,7 +241,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_failToLoadADSource(placementId,
+                    groMoreInterstitialAdManager.m_failToLoadADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()), code, message);
                 });
             }
@@ -255,7 +254,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             if (groMoreInterstitialAdManager.m_startBiddingADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreInterstitialAdManager.m_startBiddingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
+                    groMoreInterstitialAdManager.m_startBiddingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
         }
@@ -268,7 +267,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreInterstitialAdManager.m_finishBiddingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
+                    groMoreInterstitialAdManager.m_finishBiddingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
         }
@@ -279,7 +278,7 @@ public class GroMoreInterstitialAdManager : Core.Singleton<GroMoreInterstitialAd
             if (groMoreInterstitialAdManager.m_failBiddingADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreInterstitialAdManager.m_failBiddingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()),code,message);
+                    groMoreInterstitialAdManager.m_failBiddingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()),code,message);
                 });
             }       
         }

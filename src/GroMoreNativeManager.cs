@@ -31,8 +31,8 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
     public System.Action<string, string, string, string> m_failBiddingADSource;
 
     /// <summary>
-    /// Only one rendered view is tracked. Showing again replaces the reference without cleaning the
-    /// previous one.
+    /// Only one rendered view is tracked. Showing again through loadOrShowNative cleans the previous
+    /// one first.
     /// </summary>
     private ATNativeAdView currentNativeAd;
 
@@ -51,7 +51,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
 
     /// <summary>
     /// Same pattern as the interstitial listener: log, null-check, then post to the main thread.
-    /// The null check and the posted call read the field separately.
+    /// The posted call checks the field again, so a handler cleared in between is skipped.
     /// </summary>
     private class ATNativeCallbackListener : ATNativeAdListener
     {
@@ -68,7 +68,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             Debug.Log("Developer onAdLoaded------:" + placementId);
             if (groMoreNativeManager.m_onAdLoaded != null)
             {
-                UnityDispatcher.PostTask(() => { groMoreNativeManager.m_onAdLoaded(placementId); });
+                UnityDispatcher.PostTask(() => { groMoreNativeManager.m_onAdLoaded?.Invoke(placementId); });
             }
         }
 
@@ -80,7 +80,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreNativeManager.m_onAdLoadFail(placementId, code, message);
+                    groMoreNativeManager.m_onAdLoadFail?.Invoke(placementId, code, message);
                 });
             }
         }
@@ -93,7 +93,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreNativeManager.m_onAdImpressed(placementId,
+                    groMoreNativeManager.m_onAdImpressed?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -107,7 +107,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreNativeManager.m_onAdClicked(placementId,
+                    groMoreNativeManager.m_onAdClicked?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -119,7 +119,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             Debug.Log("Developer onAdVideoStart------:" + placementId);
             if (groMoreNativeManager.m_onAdVideoStart != null)
             {
-                UnityDispatcher.PostTask(() => { groMoreNativeManager.m_onAdVideoStart(placementId); });
+                UnityDispatcher.PostTask(() => { groMoreNativeManager.m_onAdVideoStart?.Invoke(placementId); });
             }
         }
 
@@ -128,7 +128,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             Debug.Log("Developer onAdVideoEnd------:" + placementId);
             if (groMoreNativeManager.m_onAdVideoEnd != null)
             {
-                UnityDispatcher.PostTask(() => { groMoreNativeManager.m_onAdVideoEnd(placementId); });
+                UnityDispatcher.PostTask(() => { groMoreNativeManager.m_onAdVideoEnd?.Invoke(placementId); });
             }
         }
 
@@ -142,7 +142,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreNativeManager.m_onAdVideoProgress(placementId, progress);
+                    groMoreNativeManager.m_onAdVideoProgress?.Invoke(placementId, progress);
                 });
             }
         }
@@ -155,7 +155,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreNativeManager.m_onAdCloseButtonClicked(placementId,
+                    groMoreNativeManager.m_onAdCloseButtonClicked?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -172,7 +172,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             if (groMoreNativeManager.m_startLoadingADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreNativeManager.m_startLoadingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
+                    groMoreNativeManager.m_startLoadingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
         }
@@ -184,7 +184,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             if (groMoreNativeManager.m_finishLoadingADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreNativeManager.m_finishLoadingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
+                    groMoreNativeManager.m_finishLoadingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
         }
@@ -196,7 +196,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             if (groMoreNativeManager.m_failToLoadADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreNativeManager.m_failToLoadADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()),code,message);
+                    groMoreNativeManager.m_failToLoadADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()),code,message);
                 });
             }
         }
@@ -208,7 +208,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             if (groMoreNativeManager.m_startBiddingADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreNativeManager.m_startBiddingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
+                    groMoreNativeManager.m_startBiddingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
         }
@@ -221,7 +221,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreNativeManager.m_finishBiddingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
+                    groMoreNativeManager.m_finishBiddingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
         }
@@ -232,7 +232,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
             if (groMoreNativeManager.m_failBiddingADSource != null)
             {
                 UnityDispatcher.PostTask(()=>{
-                    groMoreNativeManager.m_failBiddingADSource(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()),code,message);
+                    groMoreNativeManager.m_failBiddingADSource?.Invoke(placementId,JsonMapper.ToJson(callbackInfo.toDictionary()),code,message);
                 });
             }       
         }
@@ -266,6 +266,11 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
 
         if (isshow & isReady)
         {
+            // A view still shown is cleaned first, so its reference is not lost.
+            if (currentNativeAd != null)
+            {
+                cleanView();
+            }
             // unionId is updated only on show, so cleanView targets the placement that was
             // actually rendered.
             unionId = unitId;
@@ -404,8 +409,7 @@ public class GroMoreNativeManager : Core.Singleton<GroMoreNativeManager>
         config.titleProperty = titleProperty;
         config.dislikeButtonProperty = dislikeButtonProperty;
 
-        // A new view is made on every show and kept, so cleanView removes only the most recent
-        // one.
+        // A new view is made on every show and kept, so cleanView removes the most recent one.
         currentNativeAd = new ATNativeAdView(config);
         Debug.Log("Developer renderAdToScene with adatpive height--->");
         Dictionary<string, string> adrender = new Dictionary<string, string>();

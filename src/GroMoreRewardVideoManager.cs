@@ -80,7 +80,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardVideoAdLoad(placementId);
+                    groMoreRewardVideoManager.m_onRewardVideoAdLoad?.Invoke(placementId);
                 });
             }
             if (groMoreRewardVideoManager.isShow && placementId == groMoreRewardVideoManager.unitId)
@@ -98,7 +98,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdLoadFail(placementId, code, message);
+                    groMoreRewardVideoManager.m_onRewardedVideoAdLoadFail?.Invoke(placementId, code, message);
                 });
             }
         }
@@ -111,7 +111,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayStart(placementId,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayStart?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -125,7 +125,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayEnd(placementId,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayEnd?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -139,7 +139,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayFail(placementId, code, message);
+                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayFail?.Invoke(placementId, code, message);
                 });
             }
         }
@@ -152,7 +152,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayClosed(placementId, isReward,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayClosed?.Invoke(placementId, isReward,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -166,7 +166,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayClicked(placementId,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdPlayClicked?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -180,7 +180,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onReward(placementId,
+                    groMoreRewardVideoManager.m_onReward?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -194,7 +194,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayStart(placementId,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayStart?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -208,7 +208,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayEnd(placementId,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayEnd?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -222,7 +222,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayFail(placementId, code, message);
+                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayFail?.Invoke(placementId, code, message);
                 });
             }
         }
@@ -235,7 +235,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayClicked(placementId,
+                    groMoreRewardVideoManager.m_onRewardedVideoAdAgainPlayClicked?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -249,7 +249,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_onAgainReward(placementId,
+                    groMoreRewardVideoManager.m_onAgainReward?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -263,7 +263,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_startLoadingADSource(placementId,
+                    groMoreRewardVideoManager.m_startLoadingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -277,7 +277,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_finishLoadingADSource(placementId,
+                    groMoreRewardVideoManager.m_finishLoadingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -293,7 +293,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_failToLoadADSource(placementId,
+                    groMoreRewardVideoManager.m_failToLoadADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()), code, message);
                 });
             }
@@ -307,7 +307,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_startBiddingADSource(placementId,
+                    groMoreRewardVideoManager.m_startBiddingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -321,7 +321,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_finishBiddingADSource(placementId,
+                    groMoreRewardVideoManager.m_finishBiddingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()));
                 });
             }
@@ -337,7 +337,7 @@ public class GroMoreRewardVideoManager : Core.Singleton<GroMoreRewardVideoManage
             {
                 UnityDispatcher.PostTask(() =>
                 {
-                    groMoreRewardVideoManager.m_failBiddingADSource(placementId,
+                    groMoreRewardVideoManager.m_failBiddingADSource?.Invoke(placementId,
                         JsonMapper.ToJson(callbackInfo.toDictionary()), code, message);
                 });
             }

@@ -187,7 +187,7 @@ public class WechatBridge
             string url = "https://api.weixin.qq.com/sns/auth?";
             url += "&access_token=" + access_token;
             url += "&openid=" + openid;
-            UnityWebRequest www = UnityWebRequest.Get(url);
+            using UnityWebRequest www = UnityWebRequest.Get(url);
             yield return www.SendWebRequest();
             if (string.IsNullOrEmpty(www.error))
             {
@@ -226,7 +226,7 @@ public class WechatBridge
         string url = "https://api.weixin.qq.com/sns/oauth2/refresh_token?grant_type=refresh_token";
         url += "&appid=" + Singleton<AppSDKConfig>.Instance().WX_APP_ID;
         url += "&refresh_token=" + refresh_token;
-        UnityWebRequest www = UnityWebRequest.Get(url);
+        using UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
         if (string.IsNullOrEmpty(www.error))
         {
@@ -313,7 +313,7 @@ public class WechatBridge
         url += "&appid=" + Singleton<AppSDKConfig>.Instance().WX_APP_ID;
         url += "&code=" + code;
 
-        UnityWebRequest www = UnityWebRequest.Get(url);
+        using UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
         if (string.IsNullOrEmpty(www.error))
         {
@@ -343,7 +343,7 @@ public class WechatBridge
         string url = "https://api.weixin.qq.com/sns/userinfo?";
         url += "&access_token=" + access_token;
         url += "&openid=" + openid;
-        UnityWebRequest www = UnityWebRequest.Get(url);
+        using UnityWebRequest www = UnityWebRequest.Get(url);
         yield return www.SendWebRequest();
         if (string.IsNullOrEmpty(www.error))
         {

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         private const string WechatApiHost = "https://api.weixin.qq.com";
         private static readonly HttpClient client = new HttpClient();
@@ -29,6 +29,12 @@ namespace UnityEngine.Networking
         public AsyncOperation SendWebRequest()
         {
             return new AsyncOperation { task = Task.Run(Send) };
+        }
+
+        /// <summary>Releases the downloaded text, as the engine frees the request's buffers.</summary>
+        public void Dispose()
+        {
+            downloadHandler.text = null;
         }
 
         private async Task Send()
