@@ -276,12 +276,12 @@ public class WechatBridge
             int actiontype = int.Parse(jd["actiontype"].ToString());
             int errCode = int.Parse(jd["errCode"].ToString());
 
-            if (actiontype == 0 && errCode == 0)//微信授权成功
+            if (actiontype == (int)ActionType.Get_Auth && errCode == 0)//微信授权成功
             {
                 string code = jd["code"].ToString();
                 AndroidIOSMessageManager.getInstance().StartCoroutine(GetAccessToken_Form_Wechat(code));
             }
-            else if (actiontype == 0 && errCode != 0)//微信授权失败
+            else if (actiontype == (int)ActionType.Get_Auth && errCode != 0)//微信授权失败
             {
                 onGetUserInfo(false, "授权失败");
             }
@@ -441,11 +441,11 @@ public class WechatBridge
         onShareCallback = callback;
     }
     /// <summary>
-    /// aciontype takes the ActionType values 1–7; 0 is the login request.
+    /// actiontype takes the ActionType values 1–7; 0 is the login request.
     /// </summary>
-    public void SendShareInfo(int aciontype, int target, string jsonInfo)
+    public void SendShareInfo(int actiontype, int target, string jsonInfo)
     {
-        wechatUtil.CallStatic("SendShareInfo", aciontype, target, jsonInfo);
+        wechatUtil.CallStatic("SendShareInfo", actiontype, target, jsonInfo);
     }
 
 
