@@ -110,7 +110,7 @@ public class GroMoreRewardVideoManagerWrap
 		try
 		{
 			// Same contract as add: the instance at slot 1 and a placement ID string at slot 2,
-			// five taken together.
+			// two taken together.
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
 			GroMoreRewardVideoManager obj = (GroMoreRewardVideoManager)LuaInterface.ToLua.CheckObject<GroMoreRewardVideoManager>(L, 1);
 			string arg0 = LuaInterface.ToLua.CheckString(L, 2);
